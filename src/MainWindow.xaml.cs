@@ -1,0 +1,63 @@
+using System;
+using Microsoft.VisualBasic;
+using System.Net;
+using System.IO;
+using System.Windows.Media.Imaging;
+
+namespace Anwendung
+{
+    [Microsoft.VisualBasic.CompilerServices.DesignerGenerated()]
+    public partial class MainWindow : System.Windows.Window
+    {
+        public MainWindow() : base()
+        {
+            this.InitializeComponent();
+        }
+
+        private void Button_Click(object sender, System.Windows.RoutedEventArgs e)
+        {
+            Logik.Logik logik = new Logik.Logik();
+            string suche = this.SucheText.Text;
+            string info = logik.GetInfo(suche);
+            this.TextErgebnis.Text = info;
+            Logik.Film film = logik.GetObjekt();
+            // With no poster, Bild is not cleared, so a previous search's image stays shown.
+            if (Information.IsNothing(film.Poster) == false)
+            {
+                // Throws UriFormatException for relative or malformed strings.
+                Uri posterUri = new Uri(film.Poster);
+                BitmapImage poster = new BitmapImage(posterUri);
+                this.Bild.Source = poster;
+            }
+        }
+
+        private void SurroundingSub(string url)
+        {
+            BitmapImage image = new BitmapImage();
+            int bufferSize = 100;
+            WebRequest request = WebRequest.Create(new Uri(url, UriKind.Absolute));
+            // -1 means no timeout: GetResponse can block the UI thread indefinitely.
+            request.Timeout = -1;
+            WebResponse response = request.GetResponse();
+            Stream input = response.GetResponseStream();
+            BinaryReader reader = new BinaryReader(input);
+            MemoryStream outputStream = new MemoryStream();
+            // Length works out to bufferSize: 100 - 1 + 1 = 100.
+            byte[] buffer = new byte[checked(bufferSize - 1 + 1)];
+            // Read returns 0 only at end of stream, which ends the copy; partial counts are
+            // written as they come.
+            for (int count = reader.Read(buffer, 0, bufferSize); count > 0; count = reader.Read(buffer, 0, bufferSize))
+            {
+                outputStream.Write(buffer, 0, count);
+            }
+
+            image.BeginInit();
+            // Rewind is required; after the copy the position sits at the end and the decoder
+            // would read nothing.
+            outputStream.Seek(0L, SeekOrigin.Begin);
+            image.StreamSource = outputStream;
+            image.EndInit();
+            this.Bild.Source = image;
+        }
+    }
+}
