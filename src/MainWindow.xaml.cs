@@ -18,16 +18,19 @@ namespace Anwendung
         {
             Logik.Logik logik = new Logik.Logik();
             string suche = this.SucheText.Text;
-            string info = logik.GetInfo(suche);
+            string info = logik.GetInfo(suche, this.XML.IsChecked == true);
             this.TextErgebnis.Text = info;
             Logik.Film film = logik.GetObjekt();
-            // With no poster, Bild is not cleared, so a previous search's image stays shown.
             if (Information.IsNothing(film.Poster) == false)
             {
                 // Throws UriFormatException for relative or malformed strings.
                 Uri posterUri = new Uri(film.Poster);
                 BitmapImage poster = new BitmapImage(posterUri);
                 this.Bild.Source = poster;
+            }
+            else
+            {
+                this.Bild.Source = null;
             }
         }
 

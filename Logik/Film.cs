@@ -1,0 +1,7 @@
+namespace Logik
+{
+    public class Film
+    {
+        public string Poster { get; set; }
+    }
+}

@@ -1,0 +1,39 @@
+using System;
+using System.Net;
+using System.Text;
+using System.Xml.Linq;
+using Newtonsoft.Json;
+
+namespace Logik
+{
+    public class Logik
+    {
+        private string antwort;
+        private bool xml;
+
+        public string GetInfo(string suche, bool xml)
+        {
+            string basis = Environment.GetEnvironmentVariable("OMDB_URL") ?? "http://www.omdbapi.com/";
+            string schluessel = Environment.GetEnvironmentVariable("OMDB_APIKEY") ?? "";
+            string adresse = basis + "?t=" + Uri.EscapeDataString(suche) + "&r=" + (xml ? "xml" : "json") + "&apikey=" + Uri.EscapeDataString(schluessel);
+            using (WebClient client = new WebClient())
+            {
+                // Under .NET Framework the default would be the system's ANSI code page.
+                client.Encoding = Encoding.UTF8;
+                this.antwort = client.DownloadString(adresse);
+            }
+            this.xml = xml;
+            return this.antwort;
+        }
+
+        public Film GetObjekt()
+        {
+            if (this.xml)
+            {
+                XElement movie = XDocument.Parse(this.antwort).Root.Element("movie");
+                return new Film { Poster = (string)movie?.Attribute("poster") };
+            }
+            return JsonConvert.DeserializeObject<Film>(this.antwort);
+        }
+    }
+}
