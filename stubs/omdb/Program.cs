@@ -34,6 +34,7 @@ namespace Omdb
         private static void Bedienen(HttpListener listener)
         {
             JsonArray filme = JsonNode.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "filme.json"))).AsArray();
+            byte[] poster = File.ReadAllBytes(Path.Combine(AppContext.BaseDirectory, "poster.png"));
             while (true)
             {
                 HttpListenerContext context = listener.GetContext();
@@ -41,7 +42,7 @@ namespace Omdb
                 byte[] inhalt;
                 if (anfrage.Url.AbsolutePath.StartsWith("/poster/"))
                 {
-                    inhalt = File.ReadAllBytes(Path.Combine(AppContext.BaseDirectory, "poster.png"));
+                    inhalt = poster;
                     context.Response.ContentType = "image/png";
                 }
                 else
