@@ -28,12 +28,22 @@ namespace Logik
 
         public Film GetObjekt()
         {
+            Film film;
             if (this.xml)
             {
                 XElement movie = XDocument.Parse(this.antwort).Root.Element("movie");
-                return new Film { Poster = (string)movie?.Attribute("poster") };
+                film = new Film { Poster = (string)movie?.Attribute("poster") };
             }
-            return JsonConvert.DeserializeObject<Film>(this.antwort);
+            else
+            {
+                film = JsonConvert.DeserializeObject<Film>(this.antwort);
+            }
+            // The API answers "N/A" for a film without a poster; the window shows none only for null.
+            if (film.Poster == "N/A")
+            {
+                film.Poster = null;
+            }
+            return film;
         }
     }
 }

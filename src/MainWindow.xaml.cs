@@ -41,17 +41,19 @@ namespace Anwendung
             WebRequest request = WebRequest.Create(new Uri(url, UriKind.Absolute));
             // -1 means no timeout: GetResponse can block the UI thread indefinitely.
             request.Timeout = -1;
-            WebResponse response = request.GetResponse();
-            Stream input = response.GetResponseStream();
-            BinaryReader reader = new BinaryReader(input);
             MemoryStream outputStream = new MemoryStream();
-            // Length works out to bufferSize: 100 - 1 + 1 = 100.
-            byte[] buffer = new byte[checked(bufferSize - 1 + 1)];
-            // Read returns 0 only at end of stream, which ends the copy; partial counts are
-            // written as they come.
-            for (int count = reader.Read(buffer, 0, bufferSize); count > 0; count = reader.Read(buffer, 0, bufferSize))
+            using (WebResponse response = request.GetResponse())
+            using (Stream input = response.GetResponseStream())
+            using (BinaryReader reader = new BinaryReader(input))
             {
-                outputStream.Write(buffer, 0, count);
+                // Length works out to bufferSize: 100 - 1 + 1 = 100.
+                byte[] buffer = new byte[checked(bufferSize - 1 + 1)];
+                // Read returns 0 only at end of stream, which ends the copy; partial counts are
+                // written as they come.
+                for (int count = reader.Read(buffer, 0, bufferSize); count > 0; count = reader.Read(buffer, 0, bufferSize))
+                {
+                    outputStream.Write(buffer, 0, count);
+                }
             }
 
             image.BeginInit();

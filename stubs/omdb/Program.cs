@@ -1,5 +1,5 @@
 // Stand-in for the OMDb web API, which can't be reached here: looks a title up in filme.json,
-// answers in JSON or XML as the API does, and serves a blank placeholder poster.
+// answers in JSON or XML as the API does, and serves a blank placeholder poster where the entry names none.
 using System;
 using System.IO;
 using System.Linq;
@@ -60,7 +60,7 @@ namespace Omdb
                     else
                     {
                         JsonObject treffer = film.DeepClone().AsObject();
-                        treffer["Poster"] = "http://" + anfrage.Url.Authority + "/poster/" + Uri.EscapeDataString((string)film["Title"]) + ".png";
+                        treffer["Poster"] = (string)film["Poster"] ?? "http://" + anfrage.Url.Authority + "/poster/" + Uri.EscapeDataString((string)film["Title"]) + ".png";
                         if (xml)
                         {
                             antwort = new XElement("root", new XAttribute("response", "True"), new XElement("movie", treffer.Select(feld => new XAttribute(feld.Key.ToLowerInvariant(), (string)feld.Value)))).ToString();

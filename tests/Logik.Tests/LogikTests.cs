@@ -51,5 +51,16 @@ namespace Anwendung.Tests
             Assert.Contains("Movie not found!", info);
             Assert.Null(logik.GetObjekt().Poster);
         }
+
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void FilmOhnePosterHatKeinPoster(bool xml)
+        {
+            Logik.Logik logik = new Logik.Logik();
+            string info = logik.GetInfo("Der Golem", xml);
+            Assert.Contains("Paul Wegener", info);
+            Assert.Null(logik.GetObjekt().Poster);
+        }
     }
 }
