@@ -34,7 +34,7 @@ namespace Anwendung
             }
         }
 
-        private void SurroundingSub(string url)
+        private void LadeBild(string url)
         {
             BitmapImage image = new BitmapImage();
             int bufferSize = 100;
