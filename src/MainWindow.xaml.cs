@@ -1,7 +1,7 @@
 using System;
-using Microsoft.VisualBasic;
 using System.Net;
 using System.IO;
+using System.Threading;
 using System.Windows.Media.Imaging;
 
 namespace Anwendung
@@ -21,7 +21,7 @@ namespace Anwendung
             string info = logik.GetInfo(suche, this.XML.IsChecked == true);
             this.TextErgebnis.Text = info;
             Logik.Film film = logik.GetObjekt();
-            if (Information.IsNothing(film.Poster) == false)
+            if (film.Poster != null)
             {
                 // Throws UriFormatException for relative or malformed strings.
                 Uri posterUri = new Uri(film.Poster);
@@ -39,15 +39,14 @@ namespace Anwendung
             BitmapImage image = new BitmapImage();
             int bufferSize = 100;
             WebRequest request = WebRequest.Create(new Uri(url, UriKind.Absolute));
-            // -1 means no timeout: GetResponse can block the UI thread indefinitely.
-            request.Timeout = -1;
+            // No timeout: GetResponse can block the UI thread indefinitely.
+            request.Timeout = Timeout.Infinite;
             MemoryStream outputStream = new MemoryStream();
             using (WebResponse response = request.GetResponse())
             using (Stream input = response.GetResponseStream())
             using (BinaryReader reader = new BinaryReader(input))
             {
-                // Length works out to bufferSize: 100 - 1 + 1 = 100.
-                byte[] buffer = new byte[checked(bufferSize - 1 + 1)];
+                byte[] buffer = new byte[bufferSize];
                 // Read returns 0 only at end of stream, which ends the copy; partial counts are
                 // written as they come.
                 for (int count = reader.Read(buffer, 0, bufferSize); count > 0; count = reader.Read(buffer, 0, bufferSize))
